@@ -17,10 +17,10 @@ namespace GaldeVio
 			// Every pair ignores each other so the physics engine never resolves these overlaps
 			// itself; repulsion here replaces hard contact. Iterates the argument, so a lazy
 			// enumerable is walked again.
-			foreach ( var instivid in colliders )
-			foreach ( var othervid in colliders )
-				if ( instivid != othervid )
-					Physics.IgnoreCollision( instivid.collider, othervid.collider );
+			foreach ( var instance in colliders )
+			foreach ( var comparand in colliders )
+				if ( instance != comparand )
+					Physics.IgnoreCollision( instance.collider, comparand.collider );
 		}
 		
 		public void FixedTick ()
